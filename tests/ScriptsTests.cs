@@ -4,7 +4,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// The stand-in's input, screen and time are shared, so every test stays in this one class, which xunit runs in order.
+// The stand-in's input, screen and time are shared, so every test stays in this one class, whose tests xunit runs one after another; each sets what it reads.
 public class ScriptsTests {
 	static GUITexture Texture(float x, float y, float width, float height) {
 		GUITexture texture = new GameObject().AddComponent<GUITexture>();
